@@ -1,0 +1,92 @@
+using UnityEngine;
+using System.Collections;
+
+public class Soldier_Fire : MonoBehaviour {
+
+	public GameObject actual_Bulet;
+	public GameObject cube;
+	public Transform Wolf_Player;
+	public GameObject Wolf_;
+	public float radius_player = 5f;
+	public float chek;
+	private float distance_player;
+	public Transform wolf_mesh;
+	public GameObject player;
+	public Camera cam1;
+	public Camera cam2;
+	public int Colision_Chek;
+	public int death_chek;
+	public GameObject blood;
+	public Transform bulet_move_to;
+	
+	// Use this for initialization
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	 	// Firing is considered only while the animal is within radius_player (default 5) and its
+	 	// "Run" clip is not playing.
+	 	distance_player = Vector3.Distance (gameObject.transform.position, Wolf_.gameObject.transform.position);
+		if (distance_player < radius_player && !Wolf_.animation.IsPlaying("Run")) {
+			StartCoroutine(Delay());
+		}
+
+		else {
+			StopCoroutine(Delay());
+		}
+	}
+
+	void OnCollisionEnter(Collision collision) {
+		if (collision.collider.tag=="Goat") {
+			Debug.Log("okkkkkkkkkkkk");
+				cam2.enabled = true;
+				cam1.enabled = false;
+			}
+	
+	}
+
+	void OnCollisionExit(Collision colision){
+
+		}
+
+		IEnumerator Delay() {
+			
+			yield return new WaitForSeconds(2);
+
+		// chek is a one-shot guard: once it is 1, later Delay runs that reach here do nothing.
+		if (chek==0) {
+				audio.Play ();
+				gameObject.animation.Play("FireReady_squat");
+				player.GetComponent<Gorrila>().enabled = false;
+
+			gameObject.transform.LookAt(wolf_mesh);
+			GameObject bulet ;
+			bulet = Instantiate(actual_Bulet,cube.transform.position,cube.transform.rotation)as GameObject;
+			bulet.renderer.enabled = true;
+				iTween.MoveTo(bulet,iTween.Hash("position",bulet_move_to.position,"EaseType","linear","time",.5f));
+				
+				chek =1;
+			Wolf_.animation.Play("2LegsDeath");
+
+			// Slow motion for the death. WaitForSeconds uses scaled time, so Delay2's 2 s wait
+			// lasts about 10 real seconds at 0.2.
+			Time.timeScale = 0.2f;
+			Destroy(bulet,1);
+			StartCoroutine(Delay2());
+				
+			}
+		}
+			IEnumerator Delay2() {
+				
+				yield return new WaitForSeconds(2);
+
+			// The flag is saved before the scene load so it survives the level change.
+			PlayerPrefs.SetString("GameOver","over");
+			PlayerPrefs.Save();
+			Application.LoadLevel("Game Over");
+			
+		}
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+
+public class TouchTesing : MonoBehaviour {
+
+    public GameObject cube;
+    Transform currentPos;
+    /// <summary>
+    /// -1 means no finger is being tracked.
+    /// </summary>
+    float fingerid = -1;
+
+
+    Vector2 v3Offset;
+    Plane plane;
+
+
+    public float radius = 2f;
+
+	// Use this for initialization
+	void Start () {
+        currentPos.transform.position = cube.transform.position;
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+
+        // Touch input is read only on Android. Every other platform, including the editor, uses
+        // the left mouse button.
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            int touchcount = Input.touchCount;
+            if (touchcount > 0)
+            {
+                for (int i = 0; i < touchcount; i++)
+                {
+                    Touch touch = Input.GetTouch(i);
+                    TouchPhase phase = touch.phase;
+                    switch (phase)
+                    {
+                        case TouchPhase.Began:
+                            // Each new touch overwrites fingerid, so with several fingers down the
+                            // most recent one is tracked.
+                            fingerid = Input.GetTouch(i).fingerId;
+                            Debug.Log("I am in touchBegan Phase");
+                            break;
+                        case TouchPhase.Moved:
+                            if (Input.GetTouch(i).fingerId == fingerid)
+                            {
+
+                                Debug.Log("I am in touchMoved Phase");
+                            }
+                            break;
+                        case TouchPhase.Ended:
+                            if (Input.GetTouch(i).fingerId == fingerid)
+                            {
+
+                                Debug.Log("I am in touchEnded Phase");
+                            }
+                            // This resets for any finger that ends, not only the tracked one.
+                            fingerid = -1;
+                            break;
+                        default:
+                            break;
+
+                    }
+
+                }
+            }
+
+        }
+
+        else
+        {
+
+            // GetMouseButtonDown and GetMouseButton are both true on the press frame, so begin and
+            // move both run that frame.
+            if (Input.GetMouseButtonDown(0))
+            {
+                beginFunction(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                Debug.Log("I am in GetMouseButtonDown Phase");
+            }
+            if (Input.GetMouseButton(0))
+            {
+                moveFunction(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                Debug.Log("I am in GetMouseButton Phase");
+            }
+            if (Input.GetMouseButtonUp(0))
+            {
+                upFunction(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                Debug.Log("I am in GetMouseButtonUp Phase");
+            }
+        }
+    }
+
+    void beginFunction(Vector2 touch)
+    {
+        Vector2 NewPosition = touch;
+        v3Offset = new Vector2(touch.x, touch.y);
+        // The screen-pixel position is used directly as a world position. The Vector2 conversion
+        // sets z to 0.
+        cube.transform.position = NewPosition;
+
+    }
+    void moveFunction(Vector2 touch)
+    {
+
+        Vector2 NewPosition = touch;
+        cube.transform.position = NewPosition;
+
+    }
+    void upFunction(Vector2 touch)
+    {
+
+    }
+
+}

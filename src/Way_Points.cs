@@ -1,0 +1,174 @@
+using UnityEngine;
+
+public class Way_Points : MonoBehaviour {
+
+
+	/// <summary>
+	/// This is the current steering target. The reach check measures against
+	/// path.nodes[currentNodeIndex] instead.
+	/// </summary>
+	public Transform objectToMoveTowards;
+	
+	public PathWay path;
+	
+	
+	public float speed;
+	public float turnSpeed;
+	public int currentNodeIndex;
+	private Transform currentNodeTrasform;
+	
+	public bool isCustomStart = false;
+	
+	/// <summary>
+	/// Movement runs only while this is true. setCustomStartNode sets it and setNewPath clears it.
+	/// </summary>
+	private bool follow = true;
+
+	// Use this for initialization
+	void start () {
+
+		follow = false;
+		Debug.Log("TrainWayPointFollow starts");
+		
+		if(isCustomStart)
+		{
+			setCustomStartNode(objectToMoveTowards.gameObject);
+			}
+		else
+		{
+			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			}
+		
+		
+		
+		}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// The clip is chosen by exact GameObject name, so a renamed object gets no animation.
+		if (gameObject.name.Equals("snake")) {
+			gameObject.animation.Play ("move_alonge");
+				}
+
+		if (gameObject.name.Equals("Deer")) {
+			gameObject.animation.Play ("RunLoop");
+			}
+
+		if (gameObject.name.Equals("cu_cat")) {
+			gameObject.animation.Play ("A_run");
+			}
+
+		if (gameObject.name.Equals("ZEBRA")) {
+			gameObject.animation.Play ("galop");
+		}
+
+		if (gameObject.name.Equals("RABBIT")) {
+			gameObject.animation.Play ("run");
+		}
+
+		if (gameObject.name.Equals("GOAT")) {
+			gameObject.animation.Play ("run");
+		}
+
+		if (gameObject.name.Equals("Fox")) {
+			gameObject.animation.Play ("run_fast");
+		}
+
+		if (follow)
+		{
+			// Rotate:
+			float turnStep = Mathf.Clamp01(turnSpeed * Time.deltaTime);
+			transform.rotation = Quaternion.Slerp(
+				transform.rotation,
+				Quaternion.LookRotation(objectToMoveTowards.position - transform.position), 
+				turnStep);
+			
+			// Forward:
+			float distanceStep = Mathf.Clamp01(speed * Time.deltaTime);
+			transform.position += transform.forward * distanceStep;
+			
+			// Debug:
+			Debug.DrawLine(transform.position, objectToMoveTowards.position, Color.cyan);
+			
+			//check if we reached the position			
+			checkAndChangeNextNode();
+		}
+
+	}
+	
+	
+	public void setNewPath(PathWay path_)
+	{
+		Debug.Log("setting New Path for" + gameObject.name);
+		
+		path = path_;
+		currentNodeIndex=0;
+		objectToMoveTowards = path.nodes[currentNodeIndex];
+		
+		currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+		
+		follow = false;
+		
+		
+		}
+	
+	
+	public void setCustomStartNode(GameObject customStartNode)
+	{
+		Debug.Log("setting new path with custom node");
+		
+		for(int i=0; i<path.nodes.Length; i++)
+		{
+			
+			// The first node whose name matches wins. If none matches, the index and target stay
+			// as they were, but following still starts.
+			if(customStartNode.name == path.nodes[i].name)
+			{
+				Debug.Log("---->customNodeIndex:" + i);
+				currentNodeIndex = i;
+				objectToMoveTowards = path.nodes[i];
+				
+				currentNodeTrasform = objectToMoveTowards.transform;
+				break;
+				}
+			
+			
+			}
+		
+		
+		follow = true;
+		
+		}
+	
+	
+	
+	
+	void checkAndChangeNextNode()
+	{
+
+		// A node counts as reached within 2 units.
+		if((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2)
+		{
+			currentNodeIndex++;
+			objectToMoveTowards = path.nodes[currentNodeIndex];
+		}
+		
+		if(path.isCircular)
+		{
+			
+			// On a circular path the index wraps to 0 as soon as it reaches the last node, so the
+			// last node itself is never steered to.
+			if(path.nodes.Length-1 == currentNodeIndex)
+			{
+				currentNodeIndex=0;
+				objectToMoveTowards = path.nodes[currentNodeIndex];
+				
+				
+				currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+				
+				
+				}
+			}
+		}
+	}
