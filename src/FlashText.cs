@@ -29,6 +29,17 @@ public class FlashText : MonoBehaviour
         // The parent's tag picks the score. The collided object must have a parent. An unlisted
         // tag keeps the previous score, which is 0 before the first hit.
         string temp =  collisionObject.transform.parent.tag;
+        score = pointsForTag(temp, score);
+        // Needs a TextMesh on this same GameObject.
+        TextMesh txt = gameObject.GetComponent<TextMesh>();
+        txt.text = score.ToString();
+    }
+
+    /// <summary>
+    /// The points of a catch by its parent's tag; ScoreScript adds up the same points.
+    /// </summary>
+    public static int pointsForTag(string temp, int score)
+    {
         switch (temp)
         {
             case "zebra":
@@ -72,9 +83,7 @@ public class FlashText : MonoBehaviour
                 score = 15;
                 break;
         }
-        // Needs a TextMesh on this same GameObject.
-        TextMesh txt = gameObject.GetComponent<TextMesh>();
-        txt.text = score.ToString();
+        return score;
     }
 
 
