@@ -47,6 +47,7 @@ public static class GameConstants
     {       
         // Saved immediately so the flag survives the app being closed before Unity's own save.
         PlayerPrefs.SetInt("removeads", 1);
+        PlayerPrefs.SetInt(remove_Ads_Preference_Tag, 1);
         PlayerPrefs.Save();
         isAdsEnabled = false;
     }

@@ -14,6 +14,8 @@ public abstract class Scene
         Console.SetError(TextWriter.Null);
         Engine.Reset();
         MoPubAds.requests.Clear();
+        GameConstants.gamePlayCount = 0;
+        GameConstants.isAdsEnabled = true;
         Scenes.Register();
     }
 
