@@ -12,6 +12,11 @@ public static class Scenes
         Application.bundleIdentifier = "com.example.sharkgame";
         Engine.RegisterScene("GamePlay", GamePlay);
         Engine.RegisterScene("Game Over", GameOver);
+        Engine.RegisterScene("Soldier", Soldier);
+        Engine.RegisterScene("Intro", Intro);
+        Engine.RegisterScene("Paths", Paths);
+        Engine.RegisterScene("Spawner", Spawner);
+        Engine.RegisterScene("Drag", Drag);
     }
 
     public static GameObject Make(string name, float x, float y, GameObject parent)
@@ -164,6 +169,16 @@ public static class Scenes
         Make("Turtle", 5400f, 30f, null).tag = "dil";
         Make("Life", 5400f, 60f, null);
 
+        // The ground and the water, at the root as the scene's terrain.
+        GameObject earth = Make("Earth", 5000f, -30f, null);
+        earth.transform.localScale = new Vector3(40f, 2f, 40f);
+        earth.tag = "Earth";
+        earth.AddComponent<BoxCollider>();
+        GameObject water = Make("Water", 4950f, 0f, null);
+        water.transform.localScale = new Vector3(20f, 20f, 20f);
+        water.tag = "water";
+        water.AddComponent<BoxCollider>();
+
         GameObject flash = Text("FlashText", null);
         flash.AddComponent<FlashText>();
         GameObject score = Make("Score", 0f, 0f, null);
@@ -301,5 +316,117 @@ public static class Scenes
         gameOver.gameOverClip = new AudioClip("gameOverClip");
         gameOver.clciksound = new AudioClip("clciksound");
         gameOver.purchaseHandler = Make("PurchaseHandler", 0f, 0f, null).AddComponent<PurchaseHandler>();
+    }
+
+    static Camera SceneCamera(string name, bool main)
+    {
+        GameObject go = main ? MainCamera() : Make(name, 0f, 20f, null);
+        Camera camera = main ? go.GetComponent<Camera>() : go.AddComponent<Camera>();
+        camera.enabled = main;
+        return camera;
+    }
+
+    /// <summary>A soldier at the origin and the wolf, the player's animal, 10 units away.</summary>
+    public static void Soldier()
+    {
+        GameObject wolf = Make("Wolf", 10f, 0f, null);
+        wolf.tag = "Goat";
+        wolf.AddComponent<BoxCollider>();
+        Rigidbody body = wolf.AddComponent<Rigidbody>();
+        body.useGravity = false;
+        body.constraints = RigidbodyConstraints.FreezeAll;
+        wolf.AddComponent<Gorrila>();
+        Animation wolfClips = wolf.AddComponent<Animation>();
+        wolfClips.AddClip("Run", 1f);
+        wolfClips["Run"].wrapMode = WrapMode.Loop;
+        wolfClips.AddClip("2LegsDeath", 1f);
+        GameObject soldier = Make("Soldier", 0f, 0f, null);
+        soldier.AddComponent<BoxCollider>();
+        soldier.AddComponent<AudioSource>().clip = new AudioClip("fire");
+        soldier.AddComponent<Animation>().AddClip("FireReady_squat", 1f);
+        GameObject bullet = Make("Bullet", 0f, 0f, null);
+        bullet.AddComponent<Renderer>().enabled = false;
+        Engine.MakePrefab(bullet);
+        Soldier_Fire fire = soldier.AddComponent<Soldier_Fire>();
+        fire.Wolf_ = wolf;
+        fire.Wolf_Player = wolf.transform;
+        fire.wolf_mesh = Make("WolfMesh", 10f, 0f, wolf).transform;
+        fire.player = wolf;
+        fire.cube = Make("Muzzle", 0.5f, 1f, soldier);
+        fire.actual_Bulet = bullet;
+        fire.bulet_move_to = Make("BulletTarget", 10f, 1f, wolf).transform;
+        fire.cam1 = SceneCamera("Main Camera", true);
+        fire.cam2 = SceneCamera("Camera2", false);
+    }
+
+    /// <summary>
+    /// The intro: the Eagle's clips, 2 s each, and a path that its Way_Points follows from 7.6 s.
+    /// </summary>
+    public static void Intro()
+    {
+        MainCamera();
+        GameObject path = Path("EaglePath", false, new Vector3(0f, 10f, 20f), new Vector3(20f, 10f, 20f));
+        GameObject eagle = Make("Eagle", 0f, 10f, null);
+        Animation clips = eagle.AddComponent<Animation>();
+        foreach (string clip in new[] { "idleBranch3", "idleBranch2", "idleBranch1", "goToFlyFloor", "flyPrey" })
+        {
+            clips.AddClip(clip, 2f);
+        }
+        Follower(eagle, path).enabled = false;
+        Make("Intro", 0f, 0f, null).AddComponent<ViewScene>().Eagle = eagle;
+    }
+
+    /// <summary>A deer on a circular path of four nodes and a fox on an open path of three.</summary>
+    public static void Paths()
+    {
+        Vector3[] square = { new Vector3(0f, 0f, 20f), new Vector3(20f, 0f, 20f), new Vector3(20f, 0f, 0f), new Vector3(0f, 0f, 0f) };
+        GameObject deer = Make("Deer", 0f, 0f, null);
+        deer.AddComponent<Animation>().AddClip("RunLoop", 1f);
+        Follower(deer, Path("Loop", true, square));
+        GameObject fox = Make("Fox", 100f, 0f, null);
+        fox.AddComponent<Animation>().AddClip("run_fast", 1f);
+        Follower(fox, Path("Trail", false, new Vector3(100f, 0f, 20f), new Vector3(120f, 0f, 20f), new Vector3(120f, 0f, 40f)));
+    }
+
+    static GameObject Path(string name, bool circular, params Vector3[] nodes)
+    {
+        GameObject path = Make(name, 0f, 0f, null);
+        path.AddComponent<PathWay>().isCircular = circular;
+        for (int i = 0; i < nodes.Length; i++)
+        {
+            Make(name + "Node" + i, 0f, 0f, path).transform.position = nodes[i];
+        }
+        return path;
+    }
+
+    static Way_Points Follower(GameObject go, GameObject path)
+    {
+        Way_Points follower = go.AddComponent<Way_Points>();
+        follower.path = path.GetComponent<PathWay>();
+        follower.objectToMoveTowards = path.transform.GetChild(0);
+        follower.speed = 30f;
+        follower.turnSpeed = 10f;
+        return follower;
+    }
+
+    /// <summary>A spawner at height 50 that throws two kinds of stone.</summary>
+    public static void Spawner()
+    {
+        GameObject[] stones = new GameObject[2];
+        for (int i = 0; i < 2; i++)
+        {
+            stones[i] = Make("Stone" + i, 0f, 0f, null);
+            stones[i].AddComponent<BoxCollider>();
+            stones[i].AddComponent<Rigidbody>();
+            Engine.MakePrefab(stones[i]);
+        }
+        Make("Spawner", 0f, 50f, null).AddComponent<spawner>().SpawnerObj = stones;
+    }
+
+    public static void Drag()
+    {
+        MainCamera();
+        GameObject cube = Make("Cube", 50f, 50f, null);
+        Make("TouchTesting", 0f, 0f, null).AddComponent<TouchTesing>().cube = cube;
     }
 }

@@ -92,18 +92,20 @@ public class HunterScript : MonoBehaviour {
             {
                 for (int i = 0; i < hitColider_Hunter.Length; i++)
                 {
-                    // Distance is always measured to the first collider, whatever the loop index.
-                    float distance = Vector3.Distance(hitColider_Hunter[0].gameObject.transform.position, gameObject.transform.position);
+                    float distance = Vector3.Distance(hitColider_Hunter[i].gameObject.transform.position, gameObject.transform.position);
                     if (distance < 15)
                     {
                         Debug.Log("Near");
                         Hunter_Bool = true;
                         gameObject.transform.LookAt(Gorrila_Object.transform);
-                        // A new coroutine starts on every frame the target is near, and
-                        // StopCoroutine by name stops only those started by name.
-                        StartCoroutine(Hunter_Attack());
+                        // A new coroutine starts on every frame the target is near. They are
+                        // started by name, so StopCoroutine by name below stops them all.
+                        StartCoroutine("Hunter_Attack");
+                        // The nearest collider decides: one that is near ends the search, and
+                        // "Far" is taken only when the last one is far too.
+                        break;
                     }
-                    else
+                    else if (i == hitColider_Hunter.Length - 1)
                     {
                         Debug.Log("Far");
                         Hunter_Bool = false;

@@ -31,11 +31,11 @@ public class Soldier_Fire : MonoBehaviour {
 	 	// "Run" clip is not playing.
 	 	distance_player = Vector3.Distance (gameObject.transform.position, Wolf_.gameObject.transform.position);
 		if (distance_player < radius_player && !Wolf_.animation.IsPlaying("Run")) {
-			StartCoroutine(Delay());
+			StartCoroutine("Delay");
 		}
 
 		else {
-			StopCoroutine(Delay());
+			StopCoroutine("Delay");
 		}
 	}
 
