@@ -416,6 +416,7 @@ public static class Scenes
         for (int i = 0; i < 2; i++)
         {
             stones[i] = Make("Stone" + i, 0f, 0f, null);
+            stones[i].tag = "stone";
             stones[i].AddComponent<BoxCollider>();
             stones[i].AddComponent<Rigidbody>();
             Engine.MakePrefab(stones[i]);

@@ -18,6 +18,7 @@ public class TouchTesing : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+        currentPos = cube.transform;
         currentPos.transform.position = cube.transform.position;
 	}
 

@@ -147,19 +147,18 @@ public class Way_Points : MonoBehaviour {
 	void checkAndChangeNextNode()
 	{
 
-		// A node counts as reached within 2 units.
-		if((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2)
+		// A node counts as reached within 2 units. An open path keeps its last node as the target.
+		if((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2 && (path.isCircular || currentNodeIndex < path.nodes.Length-1))
 		{
 			currentNodeIndex++;
-			objectToMoveTowards = path.nodes[currentNodeIndex];
+			objectToMoveTowards = path.nodes[currentNodeIndex % path.nodes.Length];
 		}
 		
 		if(path.isCircular)
 		{
 			
-			// On a circular path the index wraps to 0 as soon as it reaches the last node, so the
-			// last node itself is never steered to.
-			if(path.nodes.Length-1 == currentNodeIndex)
+			// On a circular path the index wraps to 0 once the last node is reached.
+			if(path.nodes.Length == currentNodeIndex)
 			{
 				currentNodeIndex=0;
 				objectToMoveTowards = path.nodes[currentNodeIndex];

@@ -188,6 +188,11 @@ namespace UnityEngine
             return Engine.objects.Find(go => go.tag == tag && go.activeInHierarchy);
         }
 
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return Engine.objects.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
+        }
+
         public Animation animation { get { return GetComponent<Animation>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
