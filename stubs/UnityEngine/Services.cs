@@ -10,7 +10,6 @@ namespace UnityEngine
         internal static double clock;
         public static float timeScale = 1f;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)clock; } }
     }
 
     public enum KeyCode
@@ -32,7 +31,6 @@ namespace UnityEngine
     {
         public int fingerId;
         public TouchPhase phase;
-        public Vector2 position;
     }
 
     /// <summary>The host sets the pointer, the button, the keys held and the touches before each frame.</summary>
@@ -67,10 +65,8 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        WindowsPlayer,
         LinuxPlayer,
-        Android,
-        IPhonePlayer
+        Android
     }
 
     public static class Application
