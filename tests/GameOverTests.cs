@@ -117,7 +117,7 @@ public class GameOverTests : Scene
         Open("over", 1, 1);
         Assert.Contains("showBanner", MoPubAds.requests);
 
-        Find("PurchaseHandler").GetComponent<PurchaseHandler>().answersPaid = true;
+        Find("PurchaseHandler").GetComponent<PurchaseHandler>().AnswerPaidInTest();
         Scenes.Click(Find("RemoveAdsButton"));
         MoPubAds.requests.Clear();
         Open("LevelComplete", 1, 1);
