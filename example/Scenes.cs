@@ -376,16 +376,21 @@ public static class Scenes
         Make("Intro", 0f, 0f, null).AddComponent<ViewScene>().Eagle = eagle;
     }
 
-    /// <summary>A deer on a circular path of four nodes and a fox on an open path of three.</summary>
+    /// <summary>
+    /// A deer on a circular path of four nodes and a fox on an open path of three, from its second
+    /// node. Each path is built before its follower, so its nodes are read before the follower starts.
+    /// </summary>
     public static void Paths()
     {
         Vector3[] square = { new Vector3(0f, 0f, 20f), new Vector3(20f, 0f, 20f), new Vector3(20f, 0f, 0f), new Vector3(0f, 0f, 0f) };
+        GameObject loop = Path("Loop", true, square);
         GameObject deer = Make("Deer", 0f, 0f, null);
         deer.AddComponent<Animation>().AddClip("RunLoop", 1f);
-        Follower(deer, Path("Loop", true, square));
+        Follower(deer, loop);
+        GameObject trail = Path("Trail", false, new Vector3(100f, 0f, 20f), new Vector3(120f, 0f, 20f), new Vector3(120f, 0f, 40f));
         GameObject fox = Make("Fox", 100f, 0f, null);
         fox.AddComponent<Animation>().AddClip("run_fast", 1f);
-        Follower(fox, Path("Trail", false, new Vector3(100f, 0f, 20f), new Vector3(120f, 0f, 20f), new Vector3(120f, 0f, 40f)));
+        Follower(fox, trail).objectToMoveTowards = trail.transform.GetChild(1);
     }
 
     static GameObject Path(string name, bool circular, params Vector3[] nodes)
@@ -404,6 +409,7 @@ public static class Scenes
         Way_Points follower = go.AddComponent<Way_Points>();
         follower.path = path.GetComponent<PathWay>();
         follower.objectToMoveTowards = path.transform.GetChild(0);
+        follower.isCustomStart = true;
         follower.speed = 30f;
         follower.turnSpeed = 10f;
         return follower;
@@ -424,9 +430,10 @@ public static class Scenes
         Make("Spawner", 0f, 50f, null).AddComponent<spawner>().SpawnerObj = stones;
     }
 
+    /// <summary>A cube to drag; the middle of an 800 x 480 screen looks at the origin.</summary>
     public static void Drag()
     {
-        MainCamera();
+        MainCamera().transform.position = new Vector3(-400f, -240f, -10f);
         GameObject cube = Make("Cube", 50f, 50f, null);
         Make("TouchTesting", 0f, 0f, null).AddComponent<TouchTesing>().cube = cube;
     }

@@ -196,7 +196,7 @@ public class GameOverScript : MonoBehaviour
 				Camera.main.audio.PlayOneShot(clciksound);
 				mainMenuButton.SetActive(true);
 				restartButton.SetActive(true);
-				nextButton.SetActive(true);				
+				nextButton.SetActive(PlayerPrefs.GetInt("Level") < 15);
 				AGameUtils.rateUsLink();
 				// Only Yes stores RateUs. Feedback and No leave the prompt able to return.
 				PlayerPrefs.SetInt ("RateUs", 1);
@@ -208,7 +208,7 @@ public class GameOverScript : MonoBehaviour
 			Camera.main.audio.PlayOneShot(clciksound);
 			mainMenuButton.SetActive(true);
 			restartButton.SetActive(true);
-			nextButton.SetActive(true);			
+			nextButton.SetActive(PlayerPrefs.GetInt("Level") < 15);
 			SendFeedbackMail();
 			dialog.SetActive(false);
 		}

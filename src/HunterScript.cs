@@ -96,11 +96,15 @@ public class HunterScript : MonoBehaviour {
                     if (distance < 15)
                     {
                         Debug.Log("Near");
+                        bool aiming = Hunter_Bool;
                         Hunter_Bool = true;
                         gameObject.transform.LookAt(Gorrila_Object.transform);
-                        // A new coroutine starts on every frame the target is near. They are
-                        // started by name, so StopCoroutine by name below stops them all.
-                        StartCoroutine("Hunter_Attack");
+                        // One attack starts when the target comes near. It is started by name, so
+                        // StopCoroutine by name below stops it.
+                        if (!aiming)
+                        {
+                            StartCoroutine("Hunter_Attack");
+                        }
                         // The nearest collider decides: one that is near ends the search, and
                         // "Far" is taken only when the last one is far too.
                         break;

@@ -86,6 +86,8 @@ public class Soldier_Fire : MonoBehaviour {
 			// The flag is saved before the scene load so it survives the level change.
 			PlayerPrefs.SetString("GameOver","over");
 			PlayerPrefs.Save();
+			// The slow motion ends with the scene.
+			Time.timeScale = 1f;
 			Application.LoadLevel("Game Over");
 			
 		}

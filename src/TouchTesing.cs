@@ -96,17 +96,16 @@ public class TouchTesing : MonoBehaviour {
 
     void beginFunction(Vector2 touch)
     {
-        Vector2 NewPosition = touch;
+        // The pointer's screen point, taken at the cube's depth from the camera, is its new position.
+        Vector3 NewPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
         v3Offset = new Vector2(touch.x, touch.y);
-        // The screen-pixel position is used directly as a world position. The Vector2 conversion
-        // sets z to 0.
         cube.transform.position = NewPosition;
 
     }
     void moveFunction(Vector2 touch)
     {
 
-        Vector2 NewPosition = touch;
+        Vector3 NewPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
         cube.transform.position = NewPosition;
 
     }

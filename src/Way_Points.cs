@@ -20,12 +20,12 @@ public class Way_Points : MonoBehaviour {
 	public bool isCustomStart = false;
 	
 	/// <summary>
-	/// Movement runs only while this is true. setCustomStartNode sets it and setNewPath clears it.
+	/// Movement runs only while this is true. setCustomStartNode sets it; Start and setNewPath clear it.
 	/// </summary>
 	private bool follow = true;
 
 	// Use this for initialization
-	void start () {
+	void Start () {
 
 		follow = false;
 		Debug.Log("TrainWayPointFollow starts");

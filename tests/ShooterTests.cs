@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,8 @@ public class ShooterTests : Scene
     public void HunterAimsThenShootsTheAnimalAfter4Seconds()
     {
         NearHunter(10f);
+        StringWriter log = new StringWriter();
+        System.Console.SetError(log);
         Engine.Run(3.9f);
         Assert.Equal("GamePlay", Application.loadedLevelName);
         Assert.True(hunter.transform.forward.x < -0.99f);
@@ -30,6 +33,7 @@ public class ShooterTests : Scene
         Assert.True(hunter.animation.IsPlaying("FireGun"));
         Assert.False(hunter.GetComponent<BoxCollider>().enabled);
         Assert.NotNull(Find("Blood(Clone)"));
+        Assert.Equal(2, log.ToString().Split("8Seconds").Length);
         Engine.Run(2.1f);
         Assert.Null(Find("Blood(Clone)"));
         Assert.Equal("GamePlay", Application.loadedLevelName);
@@ -114,6 +118,7 @@ public class ShooterTests : Scene
         Engine.Run(5.1f);
         Assert.Equal("Game Over", Application.loadedLevelName);
         Assert.Equal("over", PlayerPrefs.GetString("GameOver"));
+        Assert.Equal(1f, Time.timeScale);
         Assert.Single(soldier.audio.played);
     }
 

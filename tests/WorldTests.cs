@@ -129,6 +129,8 @@ public class WorldTests : Scene
     {
         Engine.LoadScene("Paths");
         Way_Points deer = Find("Deer").GetComponent<Way_Points>(), fox = Find("Fox").GetComponent<Way_Points>();
+        Engine.Frame();
+        Assert.Equal(1, fox.currentNodeIndex);
         Assert.Equal(new[] { "LoopNode1", "LoopNode2", "LoopNode3", "LoopNode0", "LoopNode1" },
             Targets(deer, 10f).GetRange(1, 5));
         Assert.True(deer.animation.IsPlaying("RunLoop"));
@@ -179,13 +181,13 @@ public class WorldTests : Scene
         Input.mousePosition = new Vector3(100f, 200f, 0f);
         Input.mouseHeld = true;
         Engine.Frame();
-        Assert.Equal(new Vector3(100f, 200f, 0f), Find("Cube").transform.position);
+        Assert.Equal(new Vector3(-300f, -40f, 0f), Find("Cube").transform.position);
         Input.mousePosition = new Vector3(150f, 220f, 0f);
         Engine.Frame();
         Input.mouseHeld = false;
         Input.mousePosition = new Vector3(300f, 300f, 0f);
         Engine.Run(0.5f);
-        Assert.Equal(new Vector3(150f, 220f, 0f), Find("Cube").transform.position);
+        Assert.Equal(new Vector3(-250f, -20f, 0f), Find("Cube").transform.position);
 
         Application.platform = RuntimePlatform.Android;
         Input.touches.Add(new Touch { fingerId = 1, phase = TouchPhase.Began });

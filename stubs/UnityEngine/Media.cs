@@ -27,6 +27,18 @@ namespace UnityEngine
         {
             return new Ray(transform.position + transform.rotation * new Vector3(position.x, position.y, 0f), transform.forward);
         }
+
+        /// <summary>The same mapping; z is the distance along the camera's forward axis.</summary>
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return transform.position + transform.rotation * position;
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Quaternion r = transform.rotation;
+            return new Quaternion(-r.x, -r.y, -r.z, r.w) * (position - transform.position);
+        }
     }
 
     public enum WrapMode
