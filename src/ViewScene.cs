@@ -14,9 +14,9 @@ public class ViewScene : MonoBehaviour {
         }
 		// Three timers start together: the clips at 0 s, path following at 7.6 s and a forced load
 		// at 10 s.
-		StartCoroutine (Delay1());
-		StartCoroutine (Delay());
-        StartCoroutine(Loadind());
+		StartCoroutine (PlayClips());
+		StartCoroutine (FollowPath());
+        StartCoroutine(LoadGamePlay());
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class ViewScene : MonoBehaviour {
 		}
 	}
 
-	IEnumerator Delay1() {
+	IEnumerator PlayClips() {
 		// PlayNow starts at once. Each CompleteOthers clip waits for the one before, so the four
 		// play in order, once each.
 		Eagle.animation.PlayQueued ("idleBranch3", QueueMode.PlayNow).wrapMode = WrapMode.Once;
@@ -38,7 +38,7 @@ public class ViewScene : MonoBehaviour {
 		yield return new WaitForSeconds(5);
 		Eagle.animation.PlayQueued ("flyPrey", QueueMode.CompleteOthers).wrapMode = WrapMode.Loop;
 		}
-	IEnumerator Delay() {
+	IEnumerator FollowPath() {
 		
 		yield return new WaitForSeconds(7.6f);
 		Eagle.GetComponent<Way_Points> ().enabled = true;
@@ -46,7 +46,7 @@ public class ViewScene : MonoBehaviour {
         
 	}
 
-    IEnumerator Loadind()
+    IEnumerator LoadGamePlay()
     {
 
         yield return new WaitForSeconds(10);

@@ -5,54 +5,54 @@ public class spawner : MonoBehaviour {
 	public GameObject[] SpawnerObj;
 	
 
-	bool chkerLeft = true;
+	bool onLeftSide = true;
 
 	void Start () {
 		
 		// One spawn every 1.5 s after 1 s. The position swaps every 0.8 s, so spawns alternate
 		// sides irregularly.
-		InvokeRepeating ("Ixrotor",1,1.5f);
+		InvokeRepeating ("SpawnRandomObject",1,1.5f);
 
-		InvokeRepeating ("Ixrotor1",0.8f,0.8f);
+		InvokeRepeating ("SwapSpawnSide",0.8f,0.8f);
 		}
 
 	void Update () {
 
 		}
 
-	void Ixrotor(){
+	void SpawnRandomObject(){
 
 		int randomIndex = Random.Range(0, SpawnerObj.Length);
 		
 
-		GameObject Stone_clone = (GameObject)Instantiate(SpawnerObj[randomIndex], gameObject.transform.position , transform.rotation);
+		GameObject spawnedObject = (GameObject)Instantiate(SpawnerObj[randomIndex], gameObject.transform.position , transform.rotation);
 
 		// Each spawned prefab needs a Rigidbody. The force throws it down and toward -x.
-		Stone_clone.rigidbody.AddForce (-700, -1000, 0);
+		spawnedObject.rigidbody.AddForce (-700, -1000, 0);
 
-		Destroy (Stone_clone.gameObject,3);
+		Destroy (spawnedObject,3);
 
 
 		}
 		
 
-	void Ixrotor1(){
+	void SwapSpawnSide(){
 		
-		Debug.Log (chkerLeft);
+		Debug.Log (onLeftSide);
 
-		if (chkerLeft) {
+		if (onLeftSide) {
 
 		// Toggles between the start position and 2 units along +z.
 		gameObject.transform.position += new Vector3(0,0,2);
 			
-			chkerLeft= false;
+			onLeftSide= false;
 		}
 
 
 		else {
 			gameObject.transform.position -= new Vector3(0,0,2);
 			
-			chkerLeft= true;
+			onLeftSide= true;
 		}
 		
 		}
