@@ -29,13 +29,13 @@ public class Soldier_Fire : MonoBehaviour {
 	void Update () {
 	 	// Firing is considered only while the animal is within radius_player (default 5) and its
 	 	// "Run" clip is not playing.
-	 	distance_player = Vector3.Distance (gameObject.transform.position, Wolf_.gameObject.transform.position);
+	 	distance_player = Vector3.Distance (gameObject.transform.position, Wolf_.transform.position);
 		if (distance_player < radius_player && !Wolf_.animation.IsPlaying("Run")) {
-			StartCoroutine("Delay");
+			StartCoroutine("FireAfterDelay");
 		}
 
 		else {
-			StopCoroutine("Delay");
+			StopCoroutine("FireAfterDelay");
 		}
 	}
 
@@ -52,34 +52,34 @@ public class Soldier_Fire : MonoBehaviour {
 
 		}
 
-		IEnumerator Delay() {
+		IEnumerator FireAfterDelay() {
 			
 			yield return new WaitForSeconds(2);
 
-		// chek is a one-shot guard: once it is 1, later Delay runs that reach here do nothing.
+		// chek is a one-shot guard: once it is 1, later FireAfterDelay runs that reach here do nothing.
 		if (chek==0) {
 				audio.Play ();
 				gameObject.animation.Play("FireReady_squat");
 				player.GetComponent<Gorrila>().enabled = false;
 
 			gameObject.transform.LookAt(wolf_mesh);
-			GameObject bulet ;
-			bulet = Instantiate(actual_Bulet,cube.transform.position,cube.transform.rotation)as GameObject;
-			bulet.renderer.enabled = true;
-				iTween.MoveTo(bulet,iTween.Hash("position",bulet_move_to.position,"EaseType","linear","time",.5f));
+			GameObject bullet ;
+			bullet = Instantiate(actual_Bulet,cube.transform.position,cube.transform.rotation)as GameObject;
+			bullet.renderer.enabled = true;
+				iTween.MoveTo(bullet,iTween.Hash("position",bulet_move_to.position,"EaseType","linear","time",.5f));
 				
 				chek =1;
 			Wolf_.animation.Play("2LegsDeath");
 
-			// Slow motion for the death. WaitForSeconds uses scaled time, so Delay2's 2 s wait
+			// Slow motion for the death. WaitForSeconds uses scaled time, so LoadGameOver's 2 s wait
 			// lasts about 10 real seconds at 0.2.
 			Time.timeScale = 0.2f;
-			Destroy(bulet,1);
-			StartCoroutine(Delay2());
+			Destroy(bullet,1);
+			StartCoroutine(LoadGameOver());
 				
 			}
 		}
-			IEnumerator Delay2() {
+			IEnumerator LoadGameOver() {
 				
 				yield return new WaitForSeconds(2);
 
