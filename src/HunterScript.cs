@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class HunterScript : MonoBehaviour {
 
-    private int enemyHunter;
+    private int hunterLayerMask;
     public GameObject Gorrila_Object;
     public bool Hunter_Bool;
     public Camera Cam2, CamMain;
@@ -23,8 +23,8 @@ public class HunterScript : MonoBehaviour {
         Hunter_Collision_Chek = 0;
         Animation_Playing = 0;
         // Bit mask for the hunter layer, used as the OverlapSphere filter below.
-        enemyHunter = 1 << LayerMask.NameToLayer("ShipsLayer_Hunter");
-        StartPosition = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+        hunterLayerMask = 1 << LayerMask.NameToLayer("ShipsLayer_Hunter");
+        StartPosition = gameObject.transform.position;
     }
     /// <summary>
     /// Endless loop that checks every frame and, while Hunter_Bool holds, waits 4 seconds and fires
@@ -36,10 +36,10 @@ public class HunterScript : MonoBehaviour {
             if (Hunter_Bool)
             {
                 yield return new WaitForSeconds(4);
-                if (Hunter_Bool == true && Hunter_Collision_Chek!=1)
+                if (Hunter_Bool && Hunter_Collision_Chek!=1)
                 {
-                    CamMain.enabled = (false);
-                    Cam2.enabled = (true);
+                    CamMain.enabled = false;
+                    Cam2.enabled = true;
                     Gorrila_Object.GetComponentInParent<Gorrila>().enabled = false;
                     // Animation_Playing set to 1 makes the shot and the GameOver coroutine happen
                     // only once.
@@ -54,8 +54,8 @@ public class HunterScript : MonoBehaviour {
                         }
                         gameObject.audio.PlayOneShot(fireSound);
                         Animation_Playing = 1;
-                        GameObject bld = Instantiate(Blood, Gorrila_Object.transform.position , Gorrila_Object.transform.rotation) as GameObject;
-                        Destroy(bld, 2);
+                        GameObject bloodClone = Instantiate(Blood, Gorrila_Object.transform.position , Gorrila_Object.transform.rotation) as GameObject;
+                        Destroy(bloodClone, 2);
                         gameObject.animation.Play("FireGun");
                         // Turning the collider off keeps a later bite from setting
                         // Hunter_Collision_Chek after the shot.
@@ -86,13 +86,13 @@ public class HunterScript : MonoBehaviour {
         // A bitten hunter (Hunter_Collision_Chek set to 1) stops scanning for good.
         if (Hunter_Collision_Chek !=1)
         {
-            Collider[] hitColider_Hunter = Physics.OverlapSphere(gameObject.transform.position, 20f, enemyHunter);
-            Debug.Log("hitColider_Hunter" + hitColider_Hunter.Length);
-            if (hitColider_Hunter.Length > 0)
+            Collider[] hunterColliders = Physics.OverlapSphere(gameObject.transform.position, 20f, hunterLayerMask);
+            Debug.Log("hitColider_Hunter" + hunterColliders.Length);
+            if (hunterColliders.Length > 0)
             {
-                for (int i = 0; i < hitColider_Hunter.Length; i++)
+                for (int i = 0; i < hunterColliders.Length; i++)
                 {
-                    float distance = Vector3.Distance(hitColider_Hunter[i].gameObject.transform.position, gameObject.transform.position);
+                    float distance = Vector3.Distance(hunterColliders[i].gameObject.transform.position, gameObject.transform.position);
                     if (distance < 15)
                     {
                         Debug.Log("Near");
@@ -109,7 +109,7 @@ public class HunterScript : MonoBehaviour {
                         // "Far" is taken only when the last one is far too.
                         break;
                     }
-                    else if (i == hitColider_Hunter.Length - 1)
+                    else if (i == hunterColliders.Length - 1)
                     {
                         Debug.Log("Far");
                         Hunter_Bool = false;
@@ -135,7 +135,7 @@ public class HunterScript : MonoBehaviour {
                 gameObject.GetComponent<AudioSource>().enabled = true;
                 Gorrila_Object.animation.Play("PA_SharkBiteClip");
                 gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().enabled = false;
-                StartCoroutine(Came_Change());
+                StartCoroutine(SwapCameras());
                 gameObject.animation.Play("IdleAim");
                 gameObject.animation["IdleAim"].speed =1f;
             }
@@ -151,16 +151,16 @@ public class HunterScript : MonoBehaviour {
     /// Shows the second camera for 2 seconds and turns off the up and down buttons during the
     /// switch.
     /// </summary>
-    IEnumerator Came_Change()
+    IEnumerator SwapCameras()
     {
-        CamMain.enabled = (false);
-        Cam2.enabled = (true);
-        GameObject.Find("UpButton").GetComponent<DialogButton>().enabled = false; ;
+        CamMain.enabled = false;
+        Cam2.enabled = true;
+        GameObject.Find("UpButton").GetComponent<DialogButton>().enabled = false;
         GameObject.Find("DownButton").GetComponent<DialogButton>().enabled = false;
         yield return new WaitForSeconds(2);
-        Cam2.enabled = (false);
-        CamMain.enabled = (true);
-        GameObject.Find("UpButton").GetComponent<DialogButton>().enabled = true; ;
+        Cam2.enabled = false;
+        CamMain.enabled = true;
+        GameObject.Find("UpButton").GetComponent<DialogButton>().enabled = true;
         GameObject.Find("DownButton").GetComponent<DialogButton>().enabled = true; 
     }
 }
