@@ -16,7 +16,7 @@ public class GameOverScript : MonoBehaviour
 	public GameObject camera;
 
 	public AudioClip levelCompleteClip,gameOverClip;
-	AudioSource mAudioSource1,mAudioSource2;
+	AudioSource gameOverAudioSource,levelCompleteAudioSource;
 	public AudioClip clciksound;
 	public int totalEarning;
 
@@ -81,9 +81,9 @@ public class GameOverScript : MonoBehaviour
 		if (PlayerPrefs.GetString ("GameOver") == "TimeUp") 
 		{
 			dialog.SetActive(false);
-			mAudioSource1 = gameObject.AddComponent<AudioSource> ();
-			mAudioSource1.clip = gameOverClip;
-			mAudioSource1.Play ();
+			gameOverAudioSource = gameObject.AddComponent<AudioSource> ();
+			gameOverAudioSource.clip = gameOverClip;
+			gameOverAudioSource.Play ();
 			timeUp.SetActive (true);
 			nextButton.SetActive (false);
 			// Next is hidden, so Restart takes its place on screen.
@@ -93,9 +93,9 @@ public class GameOverScript : MonoBehaviour
 		if (PlayerPrefs.GetString ("GameOver") == "Crash" ||  PlayerPrefs.GetString ("GameOver") == "over" ) 
 		{
 			dialog.SetActive(false);
-		    mAudioSource1 = gameObject.AddComponent<AudioSource> ();
-			mAudioSource1.clip = gameOverClip;
-			mAudioSource1.Play ();
+		    gameOverAudioSource = gameObject.AddComponent<AudioSource> ();
+			gameOverAudioSource.clip = gameOverClip;
+			gameOverAudioSource.Play ();
 			nextButton.SetActive (false);
 			restartButton.transform.position=nextButton.transform.position;
 			LevelCompleteObject.SetActive(false);
@@ -111,15 +111,15 @@ public class GameOverScript : MonoBehaviour
 			{
 				PlayerPrefs.SetInt ("UnlockedLevel", PlayerPrefs.GetInt ("UnlockedLevel") + 1);
 			}
-			mAudioSource2 = gameObject.AddComponent<AudioSource> ();
-			mAudioSource2.clip = levelCompleteClip;
-			mAudioSource2.Play ();
-			if (PlayerPrefs.GetInt ("Level") < 15) 
+			levelCompleteAudioSource = gameObject.AddComponent<AudioSource> ();
+			levelCompleteAudioSource.clip = levelCompleteClip;
+			levelCompleteAudioSource.Play ();
+			if (PlayerPrefs.GetInt ("Level") < GameConstants.totalLevels) 
 			{
 				levelComplete.SetActive (true);
 			}
 			// Level 15 is treated as the last level, so there is no Next.
-			if (PlayerPrefs.GetInt ("Level") == 15) 
+			if (PlayerPrefs.GetInt ("Level") == GameConstants.totalLevels) 
 			{
 				levelComplete.SetActive (true);
 				nextButton.SetActive (false);
@@ -133,7 +133,7 @@ public class GameOverScript : MonoBehaviour
 		PlayerPrefs.SetInt ("TotalEarning", totalEarning);
 		levelTxt.transform.GetComponent<TextMesh> ().text = "" + PlayerPrefs.GetInt ("Level"); 
 		timeTxt.transform.GetComponent<TextMesh> ().text = " " + PlayerPrefs.GetInt ("Time")+ " Sec";
-		earningTxt.transform.GetComponent<TextMesh> ().text = " " + PlayerPrefs.GetInt ("Earning") + "" ;
+		earningTxt.transform.GetComponent<TextMesh> ().text = " " + PlayerPrefs.GetInt ("Earning");
 		totalEarningTxt.transform.GetComponent<TextMesh> ().text = " " + PlayerPrefs.GetInt ("TotalEarning");
 
         scoreFinal.text = PlayerPrefs.GetInt("scoreValue").ToString();
@@ -163,7 +163,7 @@ public class GameOverScript : MonoBehaviour
 	void buttonFunctions(RaycastHit mhit)
 	{
 	
-			if( (GameObject) mhit.collider.gameObject == restartButton.gameObject)
+			if(mhit.collider.gameObject == restartButton)
 			{
                 if ( PlayerPrefs.GetInt(GameConstants.remove_Ads_Preference_Tag) != 1)
                 {
@@ -174,14 +174,14 @@ public class GameOverScript : MonoBehaviour
 				loading.SetActive(true);
 				Application.LoadLevel("GamePlay");
 			}
-			if( (GameObject) mhit.collider.gameObject == mainMenuButton.gameObject)
+			if(mhit.collider.gameObject == mainMenuButton)
 			{
 				Camera.main.audio.PlayOneShot(clciksound);
 				Application.LoadLevel("Level Selection");
 			}
 
 			// The level check stops Next from loading past level 15.
-			if( (GameObject) mhit.collider.gameObject == nextButton.gameObject && PlayerPrefs.GetInt("Level")<15)
+			if(mhit.collider.gameObject == nextButton && PlayerPrefs.GetInt("Level")<GameConstants.totalLevels)
 			{
 				Camera.main.audio.PlayOneShot(clciksound);
 				crash.SetActive(false);
@@ -191,36 +191,36 @@ public class GameOverScript : MonoBehaviour
 			    Application.LoadLevel("GamePlay");
 
 			}
-			if( (GameObject) mhit.collider.gameObject == dialogYesButton.gameObject)
+			if(mhit.collider.gameObject == dialogYesButton)
 			{
 				Camera.main.audio.PlayOneShot(clciksound);
 				mainMenuButton.SetActive(true);
 				restartButton.SetActive(true);
-				nextButton.SetActive(PlayerPrefs.GetInt("Level") < 15);
+				nextButton.SetActive(PlayerPrefs.GetInt("Level") < GameConstants.totalLevels);
 				AGameUtils.rateUsLink();
 				// Only Yes stores RateUs. Feedback and No leave the prompt able to return.
 				PlayerPrefs.SetInt ("RateUs", 1);
 				PlayerPrefs.Save();
 				dialog.SetActive(false);
 			}
-		if( (GameObject) mhit.collider.gameObject == dialogFeedbackButton.gameObject)
+		if(mhit.collider.gameObject == dialogFeedbackButton)
 		{
 			Camera.main.audio.PlayOneShot(clciksound);
 			mainMenuButton.SetActive(true);
 			restartButton.SetActive(true);
-			nextButton.SetActive(PlayerPrefs.GetInt("Level") < 15);
+			nextButton.SetActive(PlayerPrefs.GetInt("Level") < GameConstants.totalLevels);
 			SendFeedbackMail();
 			dialog.SetActive(false);
 		}
 
-			if( (GameObject) mhit.collider.gameObject == dialogNoButton.gameObject)
+			if(mhit.collider.gameObject == dialogNoButton)
 			{
 				Camera.main.audio.PlayOneShot(clciksound);
 				mainMenuButton.SetActive(true);
 				restartButton.SetActive(true);
 				dialog.SetActive(false);
 			// Next comes back only after a level complete below 15.
-			if (PlayerPrefs.GetInt("Level") == 15) 
+			if (PlayerPrefs.GetInt("Level") == GameConstants.totalLevels) 
 			{
 					nextButton.SetActive(false);
 				restartButton.transform.position=nextButton.transform.position;
