@@ -8,7 +8,7 @@ public class FlashText : MonoBehaviour
     {
         // Subscribes to a static event, so the handler outlives this object unless OnDestroy
         // removes it.
-        GorrilaCollisionScript.GoatCollisionWithObjectType_ += new System.Action<GameObject>(goatCollidedWithObjectType);
+        GorrilaCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
 	}
 
 	void Update ()
@@ -18,9 +18,8 @@ public class FlashText : MonoBehaviour
 
     void OnDestroy()
     {
-        // A new delegate for the same method on this instance compares equal, so this removes the
-        // handler added in Start.
-        GorrilaCollisionScript.GoatCollisionWithObjectType_ -= new System.Action<GameObject>(goatCollidedWithObjectType);
+        // Removes the handler added in Start.
+        GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
         
     }
 
@@ -28,8 +27,8 @@ public class FlashText : MonoBehaviour
     {
         // The parent's tag picks the score. The collided object must have a parent. An unlisted
         // tag keeps the previous score, which is 0 before the first hit.
-        string temp =  collisionObject.transform.parent.tag;
-        score = pointsForTag(temp, score);
+        string parentTag =  collisionObject.transform.parent.tag;
+        score = pointsForTag(parentTag, score);
         // Needs a TextMesh on this same GameObject.
         TextMesh txt = gameObject.GetComponent<TextMesh>();
         txt.text = score.ToString();
@@ -38,9 +37,9 @@ public class FlashText : MonoBehaviour
     /// <summary>
     /// The points of a catch by its parent's tag; ScoreScript adds up the same points.
     /// </summary>
-    public static int pointsForTag(string temp, int score)
+    public static int pointsForTag(string parentTag, int score)
     {
-        switch (temp)
+        switch (parentTag)
         {
             case "zebra":
                 score = 10;

@@ -53,9 +53,9 @@ public class GamePlay : MonoBehaviour
         // The field is static, so it survives scene reloads and must be cleared here. pauseGame
         // sets it to 1 and resumeGame sets it to 0.
         time_chek =0;
-		// Removed in OnDisable with an equal delegate, so a reloaded scene does not keep calling
+		// Removed in OnDisable, so a reloaded scene does not keep calling
 		// this instance.
-		GorrilaCollisionScript.GoatCollisionWithObjectType_ += new System.Action<GameObject>(goatCollidedWithObjectType);
+		GorrilaCollisionScript.GoatCollisionWithObjectType_ += goatCollidedWithObjectType;
         pauseButton.GetComponent<DialogButton>().TouchDown_Click_Event += pauseButtonAction;
         mainAudioSource = camera.GetComponent<AudioSource>();
 		secondaryAudioSource = goat.GetComponent<AudioSource>();
@@ -159,9 +159,9 @@ public class GamePlay : MonoBehaviour
     { 
         // Tags not listed fall back to poles.
         CollisionObjectType objectType = CollisionObjectType.poles;
-        string tempObjTag = checkObject.transform.parent.tag;
+        string parentTag = checkObject.transform.parent.tag;
 
-        switch (tempObjTag)
+        switch (parentTag)
         {
             case "Poles":
                  objectType = CollisionObjectType.poles;
@@ -213,9 +213,9 @@ public class GamePlay : MonoBehaviour
 	AudioClip returnClipForCollisionObject(GameObject obj)
 	{
 		// Names are case-sensitive. Fox reuses the zebra clip.
-		string temp = obj.transform.name;
+		string objectName = obj.transform.name;
 		AudioClip returnClip = null;
-		switch (temp)
+		switch (objectName)
 		{
 		case "Deer":
 			returnClip = deerSound;
@@ -278,7 +278,7 @@ public class GamePlay : MonoBehaviour
 
     void OnDisable()
     {
-        GorrilaCollisionScript.GoatCollisionWithObjectType_ -= new System.Action<GameObject>(goatCollidedWithObjectType);
+        GorrilaCollisionScript.GoatCollisionWithObjectType_ -= goatCollidedWithObjectType;
     }
 
 	/// <summary>
