@@ -73,11 +73,11 @@ public class Objectives : MonoBehaviour
 		
 		// Level 0 has no targets, so the panel is skipped and play begins at once. All counts stay
 		// -1, so the level never completes through Update.
-		int tempLevel = PlayerPrefs.GetInt("Level");
+		int level = PlayerPrefs.GetInt("Level");
 
-        if (tempLevel > 0)
+        if (level > 0)
         {
-            initilizeValuesPerLevel();
+            initializeValuesPerLevel();
             setObjectiveIconsOnDialouge();
         } 
         else
@@ -97,9 +97,9 @@ public class Objectives : MonoBehaviour
         if (checkLevelForComplete())
         {
             PlayerPrefs.SetInt("Earning", gamePlayScript.scoreObject.GetComponent<ScoreScript>().score);
-            int temp = PlayerPrefs.GetInt("Level");
+            int level = PlayerPrefs.GetInt("Level");
             // Level 0 saves its earnings here but never loads the game-over scene.
-            if (temp > 0)
+            if (level > 0)
             {
                 Application.LoadLevel("Game Over");
             }  
@@ -129,10 +129,10 @@ public class Objectives : MonoBehaviour
     /// Counts not named in a level's case keep -1 and so are not targets. A level outside 1 to 15
     /// leaves every count at -1, which makes the level complete on the first Update.
     /// </summary>
-    void initilizeValuesPerLevel()
+    void initializeValuesPerLevel()
     {
-        int tempLevel = PlayerPrefs.GetInt("Level");
-        switch (tempLevel)
+        int level = PlayerPrefs.GetInt("Level");
+        switch (level)
         {
             case 1:
                 // Icons are moved to place1, place2 and place3 in listed order, so the shown
