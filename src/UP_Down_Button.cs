@@ -29,14 +29,14 @@ public class UP_Down_Button : MonoBehaviour {
 		eagelGrounded = false;
 		eagleEarthcheck = false;
 		character = GameObject.Find ("Player").GetComponent<CharacterController>();
-		upbutton.GetComponent<DialogButton> ().TouchDown_Click_Event += UPButtonn;
+		upbutton.GetComponent<DialogButton> ().TouchDown_Click_Event += TouchDown_UpButton;
 		upbutton.GetComponent<DialogButton> ().TouchBegin_Click_Event += TouchBegin_UpButton;
 		upbutton.GetComponent<DialogButton> ().TouchDrag_Click_Event += TouchDrag_UpButton;
 		upbutton.GetComponent<DialogButton> ().TouchCancel_Click_Event += TouchCancel_UpButton;
 
-		DownButton.GetComponent<DialogButton> ().TouchDown_Click_Event += DownButtonn;
-		DownButton.GetComponent<DialogButton> ().TouchBegin_Click_Event += TouchBegin_DownButtonn;
-		DownButton.GetComponent<DialogButton> ().TouchDrag_Click_Event += TouchDrag_DownButtonn;
+		DownButton.GetComponent<DialogButton> ().TouchDown_Click_Event += TouchDown_DownButton;
+		DownButton.GetComponent<DialogButton> ().TouchBegin_Click_Event += TouchBegin_DownButton;
+		DownButton.GetComponent<DialogButton> ().TouchDrag_Click_Event += TouchDrag_DownButton;
 		DownButton.GetComponent<DialogButton> ().TouchCancel_Click_Event += TouchCancel_DownButton;
 
 		jumpButton.GetComponent<DialogButton> ().TouchBegin_Click_Event += HandleJump_Click_Event;
@@ -65,15 +65,15 @@ public class UP_Down_Button : MonoBehaviour {
 		}
 		
 		if (Input.GetKeyUp (KeyCode.UpArrow)) {
-			UPButtonn(gameObject);
+			TouchDown_UpButton(gameObject);
 		}
 
 		if (Input.GetKeyDown (KeyCode.DownArrow)) {
-			TouchBegin_DownButtonn(gameObject);
+			TouchBegin_DownButton(gameObject);
 		}
 
 		if (Input.GetKeyUp (KeyCode.DownArrow)) {
-			DownButtonn(gameObject);
+			TouchDown_DownButton(gameObject);
 		}
 
 		}
@@ -112,7 +112,7 @@ public class UP_Down_Button : MonoBehaviour {
 		
 	}
 	
-	void UPButtonn(GameObject obj)
+	void TouchDown_UpButton(GameObject obj)
 	{
 		height = 0;
 		
@@ -133,7 +133,7 @@ public class UP_Down_Button : MonoBehaviour {
 		
 	}
 	
-	void TouchBegin_DownButtonn(GameObject obj)
+	void TouchBegin_DownButton(GameObject obj)
 	{
 		// Descent is refused while on Earth. Rising is always allowed.
 		if (!eagleEarthcheck) {
@@ -143,13 +143,13 @@ public class UP_Down_Button : MonoBehaviour {
 		
 	}
 	
-	void DownButtonn(GameObject obj)
+	void TouchDown_DownButton(GameObject obj)
 	{
 		height = 0;
 		
 	}
 	
-	void TouchDrag_DownButtonn(GameObject obj)
+	void TouchDrag_DownButton(GameObject obj)
 	{
 		height = 0;
 		
