@@ -10,7 +10,7 @@ public class TouchTesing : MonoBehaviour {
     float fingerid = -1;
 
 
-    Vector2 v3Offset;
+    Vector2 beginPoint;
     Plane plane;
 
 
@@ -19,7 +19,7 @@ public class TouchTesing : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         currentPos = cube.transform;
-        currentPos.transform.position = cube.transform.position;
+        currentPos.position = cube.transform.position;
 	}
 
 	// Update is called once per frame
@@ -36,24 +36,23 @@ public class TouchTesing : MonoBehaviour {
                 for (int i = 0; i < touchcount; i++)
                 {
                     Touch touch = Input.GetTouch(i);
-                    TouchPhase phase = touch.phase;
-                    switch (phase)
+                    switch (touch.phase)
                     {
                         case TouchPhase.Began:
                             // Each new touch overwrites fingerid, so with several fingers down the
                             // most recent one is tracked.
-                            fingerid = Input.GetTouch(i).fingerId;
+                            fingerid = touch.fingerId;
                             Debug.Log("I am in touchBegan Phase");
                             break;
                         case TouchPhase.Moved:
-                            if (Input.GetTouch(i).fingerId == fingerid)
+                            if (touch.fingerId == fingerid)
                             {
 
                                 Debug.Log("I am in touchMoved Phase");
                             }
                             break;
                         case TouchPhase.Ended:
-                            if (Input.GetTouch(i).fingerId == fingerid)
+                            if (touch.fingerId == fingerid)
                             {
 
                                 Debug.Log("I am in touchEnded Phase");
@@ -97,16 +96,16 @@ public class TouchTesing : MonoBehaviour {
     void beginFunction(Vector2 touch)
     {
         // The pointer's screen point, taken at the cube's depth from the camera, is its new position.
-        Vector3 NewPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
-        v3Offset = new Vector2(touch.x, touch.y);
-        cube.transform.position = NewPosition;
+        Vector3 newPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
+        beginPoint = new Vector2(touch.x, touch.y);
+        cube.transform.position = newPosition;
 
     }
     void moveFunction(Vector2 touch)
     {
 
-        Vector3 NewPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
-        cube.transform.position = NewPosition;
+        Vector3 newPosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.x, touch.y, Camera.main.WorldToScreenPoint(cube.transform.position).z));
+        cube.transform.position = newPosition;
 
     }
     void upFunction(Vector2 touch)

@@ -15,7 +15,7 @@ public class Way_Points : MonoBehaviour {
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex;
-	private Transform currentNodeTrasform;
+	private Transform currentNodeTransform;
 	
 	public bool isCustomStart = false;
 	
@@ -36,7 +36,7 @@ public class Way_Points : MonoBehaviour {
 			}
 		else
 		{
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex];
 			}
 		
 		
@@ -98,15 +98,15 @@ public class Way_Points : MonoBehaviour {
 	}
 	
 	
-	public void setNewPath(PathWay path_)
+	public void setNewPath(PathWay newPath)
 	{
 		Debug.Log("setting New Path for" + gameObject.name);
 		
-		path = path_;
+		path = newPath;
 		currentNodeIndex=0;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
 		
-		currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+		currentNodeTransform = path.nodes[currentNodeIndex];
 		
 		follow = false;
 		
@@ -129,7 +129,7 @@ public class Way_Points : MonoBehaviour {
 				currentNodeIndex = i;
 				objectToMoveTowards = path.nodes[i];
 				
-				currentNodeTrasform = objectToMoveTowards.transform;
+				currentNodeTransform = objectToMoveTowards;
 				break;
 				}
 			
@@ -148,7 +148,7 @@ public class Way_Points : MonoBehaviour {
 	{
 
 		// A node counts as reached within 2 units. An open path keeps its last node as the target.
-		if((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2 && (path.isCircular || currentNodeIndex < path.nodes.Length-1))
+		if((transform.position - path.nodes[currentNodeIndex].position).magnitude < 2 && (path.isCircular || currentNodeIndex < path.nodes.Length-1))
 		{
 			currentNodeIndex++;
 			objectToMoveTowards = path.nodes[currentNodeIndex % path.nodes.Length];
@@ -164,7 +164,7 @@ public class Way_Points : MonoBehaviour {
 				objectToMoveTowards = path.nodes[currentNodeIndex];
 				
 				
-				currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+				currentNodeTransform = path.nodes[currentNodeIndex];
 				
 				
 				}
