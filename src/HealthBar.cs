@@ -46,9 +46,7 @@ public class HealthBar : MonoBehaviour {
            
 				mytime = mytime-Time.deltaTime;
             		
-                timeBarValue = ((mytime - Time.deltaTime) / totalTime) - 0.01f;
-                // This overwrites the line above; scale is the fraction of time left, e.g. 65 of
-                // 100 seconds gives 0.65.
+                // The scale is the fraction of time left, e.g. 65 of 100 seconds gives 0.65.
                 timeBarValue = ((mytime - Time.deltaTime) / totalTime);
                 gameObject.transform.localScale = new Vector3(timeBarValue, 1, 1);
                 if (gameObject.transform.localScale.x > 0.6f)
